@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -96,10 +97,15 @@ public class Jobs : Game
 	}
 
 	[Fact]
-	public void LoadingOpensACourt()
+	public void LoadingOpensEitherCourt()
 	{
-		Open(5);
-		Assert.Contains(Application.loadedLevel, new[] { 1, 2 });
+		var levels = new HashSet<int>();
+		for (int i = 0; i < 20; i++)
+		{
+			Open(5);
+			levels.Add(Application.loadedLevel);
+		}
+		Assert.Equal(new HashSet<int> { 1, 2 }, levels);
 	}
 
 	[Fact]
