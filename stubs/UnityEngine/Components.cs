@@ -86,13 +86,7 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public bool isPlaying;
-
-		public void Play()
-		{
-			isPlaying = true;
-			Console.WriteLine("sound: " + name);
-		}
+		public void Play() { Console.WriteLine("sound: " + name); }
 	}
 
 	public class GUITexture : Behaviour
@@ -116,13 +110,12 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
 		Matrix4x4 projection;
 		bool projectionSet;
 
 		public static Camera main { get { GameObject go = GameObject.Find("Main Camera"); return go == null ? null : go.camera; } }
 
-		/// <summary>OpenGL style perspective from the field of view, until a script sets it.</summary>
+		/// <summary>OpenGL style perspective: field of view 60, near 0.3, far 1000, until a script sets it.</summary>
 		public Matrix4x4 projectionMatrix
 		{
 			get
@@ -130,7 +123,7 @@ namespace UnityEngine
 				if (projectionSet)
 					return projection;
 				var m = new Matrix4x4();
-				float f = 1 / (float)Math.Tan(fieldOfView * Math.PI / 360), n = nearClipPlane, far = farClipPlane;
+				float f = 1 / (float)Math.Tan(Math.PI / 6), n = 0.3f, far = 1000;
 				m[0, 0] = f * Screen.height / Screen.width;
 				m[1, 1] = f;
 				m[2, 2] = -(far + n) / (far - n);
