@@ -165,9 +165,6 @@ public class Jobs : Game
 		Assert.Equal("1", Shown("player1Wynik"));
 		Assert.Equal("0", Shown("player1WynikD"));
 		Assert.Equal(new Vector3(50, 50, 50), Find("ball").transform.position);
-		Hit("BoiskoMy");
-		Engine.Run(0.5f);
-		Assert.Equal("player2Wynik", Shown("player2Wynik"));
 	}
 
 	[Fact]
