@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None, HideAndDontSave = 13 }
+	public enum HideFlags { HideAndDontSave = 13 }
 
 	public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 	public class ExecuteInEditMode : Attribute { }
@@ -88,16 +88,13 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject;
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
-		public GUIText guiText { get { return gameObject.guiText; } }
-		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Animation animation { get { return gameObject.animation; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 		public Collider collider { get { return gameObject.collider; } }
 		public Camera camera { get { return gameObject.camera; } }
 	}
