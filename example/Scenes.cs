@@ -109,13 +109,10 @@ public static class Scenes
 		move.thisTransform = riceball.transform;
 		move.anima = riceball.animation;
 		move.character = riceball.GetComponent<CharacterController>();
-		// The jump must beat gravity (9.81) to leave the ground.
-		move.jumpSpeed = 16;
 		var opponent = Player("Riceball 1", -3, typeof(SmoothFollow));
 		var follow = opponent.GetComponent<SmoothFollow>();
 		follow.target = ball.transform;
 		follow.thisTransform = opponent.transform;
-		follow.jumpSpeed = 16;
 
 		Make("BoiskoEnemy", -3, 0, -3, typeof(Collider)).transform.localScale = new Vector3(6, 0.1f, 4);
 		var boiskoMy = Make("BoiskoMy", 3, 0, -3, typeof(Collider));

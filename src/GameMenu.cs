@@ -169,7 +169,7 @@ public class GameMenu : MonoBehaviour {
 		// restored to what sleepingBall recorded.
 		ball.rigidbody.isKinematic = false;
 		ball.rigidbody.velocity = vel;
-		ball.rigidbody.isKinematic = true;
+		ball.rigidbody.isKinematic = sleepBall;
 		
 		if (sleepBall == true)
 			ball.rigidbody.isKinematic = true;

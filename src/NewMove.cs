@@ -127,9 +127,9 @@ public class NewMove : MonoBehaviour {
             movement.x *= inAirMultiplier;
         }
         movement += velocity;
-        // Gravity is added on top of velocity.y every step, so the player is also pressed down
+        // One step of gravity is added on top of velocity.y, so the player is also pressed down
         // while grounded, which keeps isGrounded true.
-        movement += Physics.gravity;
+        movement += Physics.gravity * Time.deltaTime;
         movement *= Time.deltaTime;
         //characterController is moved here
         character.Move(movement);

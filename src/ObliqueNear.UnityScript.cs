@@ -48,7 +48,7 @@ public class ObliqueNear : MonoBehaviour
 		Vector3 vector = worldToCameraMatrix.MultiplyPoint(this.plane.position);
 		// The normal is the plane object's down direction in camera space, and w puts the plane
 		// through plane.position.
-		Vector3 normal = worldToCameraMatrix.MultiplyVector(-Vector3.up);
+		Vector3 normal = worldToCameraMatrix.MultiplyVector(this.plane.TransformDirection(-Vector3.up));
 		normal.Normalize();
 		Vector4 plane = normal;
 		plane.w = -Vector3.Dot(normal, vector);

@@ -13,6 +13,8 @@ public class SmoothFollow : MonoBehaviour
 	public Transform thisTransform;
 	
 	// Records the velocity used for smoothing.
+	private Vector3 smoothVelocity;
+	// The jump's velocity, kept apart from the smoothing.
 	private Vector3 velocity;
 	
 	public float distance=0.1f;
@@ -29,11 +31,11 @@ public class SmoothFollow : MonoBehaviour
 	}
 	public void  MoveKulek (){
 		// Only x follows the target; y is kept and z is pinned at -3.
-		thisTransform.position = Vector3.SmoothDamp(thisTransform.position, new Vector3(target.position.x,thisTransform.position.y,-3), ref velocity, smoothTime);
+		thisTransform.position = Vector3.SmoothDamp(thisTransform.position, new Vector3(target.position.x,thisTransform.position.y,-3), ref smoothVelocity, smoothTime);
 		}
 		
 	public void Reset(){
-		thisTransform.position = Vector3.SmoothDamp(thisTransform.position, new Vector3(-4,thisTransform.position.y,-3), ref velocity, smoothTime);
+		thisTransform.position = Vector3.SmoothDamp(thisTransform.position, new Vector3(-4,thisTransform.position.y,-3), ref smoothVelocity, smoothTime);
 		
 		}
 
@@ -69,8 +71,7 @@ public class SmoothFollow : MonoBehaviour
 		
 		if (character.isGrounded)
 		{
-			// velocity is also SmoothDamp's state in MoveKulek and Reset; a jump replaces it with
-			// the controller's velocity plus jumpSpeed upward.
+			// A jump takes the controller's velocity plus jumpSpeed upward.
 			velocity = character.velocity;
 			
 			
@@ -82,13 +83,16 @@ public class SmoothFollow : MonoBehaviour
 			
 		}
 		else
+		{
 	    		movement.x =  movement.x * inAirMultiplier;
+			velocity.y = velocity.y + Physics.gravity.y * Time.deltaTime;
+		}
 	
 		
 		
 	    
 	    movement +=  velocity;
-		movement += Physics.gravity;
+		movement += Physics.gravity * Time.deltaTime;
 		movement *= Time.deltaTime;
 		 
 		character.Move(movement);
@@ -115,13 +119,15 @@ public class SmoothFollow : MonoBehaviour
 	}
 	public void  laduj (){
 		movement.x =  movement.x * inAirMultiplier;
+		velocity.y = velocity.y + Physics.gravity.y * Time.deltaTime;
 	    
 	    movement +=  velocity;
-		movement += Physics.gravity;
+		movement += Physics.gravity * Time.deltaTime;
 		movement *= Time.deltaTime;
 		 
 		character.Move(movement);
-		
+		if(character.isGrounded)
+	    velocity = Vector3.zero;
 		
 
 		}

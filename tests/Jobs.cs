@@ -144,16 +144,17 @@ public class Jobs : Game
 		Open(1);
 		var opponent = Find("Riceball 1").transform;
 		Engine.Run(2);
-		Assert.InRange(opponent.position.x, -4.5f, -3.9f);
+		Assert.InRange(opponent.position.x, -4.6f, -3.9f);
 		Hit("BoiskoMy");
-		float top = 0;
-		for (int i = 0; i < 200; i++)
-		{
+		for (int i = 0; i < 200 && opponent.position.y < 0.3f; i++)
 			Engine.Frame();
-			top = Math.Max(top, opponent.position.y);
-		}
-		Assert.InRange(opponent.position.x, -2.7f, -1.3f);
-		Assert.True(top > 0.3f);
+		Assert.InRange(opponent.position.x, -2.8f, -1.3f);
+		Assert.True(opponent.position.y >= 0.3f);
+		// The ball crosses the net while the opponent is in the air: it lands and eases back.
+		Find("ball").transform.position = new Vector3(2, 3, -3);
+		Engine.Run(3);
+		Assert.Equal(0, opponent.position.y);
+		Assert.InRange(opponent.position.x, -4.6f, -3.9f);
 	}
 
 	[Fact]

@@ -19,7 +19,9 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public bool isKinematic;
+		bool kinematic;
+		// Making a body kinematic drops its velocity, as in Unity.
+		public bool isKinematic { get { return kinematic; } set { if (value) velocity = Vector3.zero; kinematic = value; } }
 		public float drag;
 		public void Sleep() { velocity = Vector3.zero; }
 	}
