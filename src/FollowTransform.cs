@@ -11,10 +11,6 @@ public class FollowTransform : MonoBehaviour
 	
 	private Transform thisTransform;
 	
-	public FollowTransform()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		// Caches the transform once for Update.
@@ -29,10 +25,5 @@ public class FollowTransform : MonoBehaviour
 		{
 			thisTransform.forward = targetTransform.forward;
 		}
-	}
-	
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -20,10 +20,6 @@ public class ObliqueNear : MonoBehaviour
 	
 	public Transform plane;
 	
-	public ObliqueNear()
-	{
-	}
-	
 	/// <summary>
 	/// Overwrites the third row (indices 2, 6, 10, 14) so that the near plane becomes clipPlane,
 	/// given in camera space.
@@ -53,10 +49,5 @@ public class ObliqueNear : MonoBehaviour
 		Vector4 plane = normal;
 		plane.w = -Vector3.Dot(normal, vector);
 		camera.projectionMatrix = CalculateObliqueMatrix(projectionMatrix, plane);
-	}
-	
-	
-	public virtual void Main()
-	{
 	}
 }
