@@ -20,16 +20,16 @@ public class Cien : MonoBehaviour
 
 		// Follows the target's x and z separately, each with its own velocity component, over
 		// about 0.3 s. Height is left unchanged.
-		float newPosY = Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
+		float newPosX = Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
 		
-		Vector3 newPositionY = thisTransform.position;
-		newPositionY.x = newPosY;
-		thisTransform.position = newPositionY;
-		
-		float newPosX = Mathf.SmoothDamp(thisTransform.position.z, target.position.z, ref velocity.y, smoothTime);
 		Vector3 newPositionX = thisTransform.position;
-		newPositionX.z = newPosX;
+		newPositionX.x = newPosX;
 		thisTransform.position = newPositionX;
+		
+		float newPosZ = Mathf.SmoothDamp(thisTransform.position.z, target.position.z, ref velocity.y, smoothTime);
+		Vector3 newPositionZ = thisTransform.position;
+		newPositionZ.z = newPosZ;
+		thisTransform.position = newPositionZ;
 	
 
 		// The shadow grows with the target's height. A y scale of 0 keeps it flat.

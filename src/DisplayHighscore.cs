@@ -110,14 +110,14 @@ public class DisplayHighscore : MonoBehaviour
 	public virtual void  newHighscore (){
 		newHighscorePosition = numberHighscore + 1;
 
-		var aaa=PlayerPrefs.GetString("currentName");
-		var aaa1=PlayerPrefs.GetFloat("currentWynik");
+		var currentName=PlayerPrefs.GetString("currentName");
+		var currentWynik=PlayerPrefs.GetFloat("currentWynik");
 
 
-		Debug.Log((aaa+" "+aaa1));
+		Debug.Log((currentName+" "+currentWynik));
 		Debug.Log("position przed"+newHighscorePosition);
 		for(int i=0;i<numberHighscore;i++)
-			if(aaa1 >= score[i].wynik)
+			if(currentWynik >= score[i].wynik)
 		{
 			newHighscorePosition = i;
 			break;
@@ -130,15 +130,15 @@ public class DisplayHighscore : MonoBehaviour
 			for(int i=numberHighscore-1; i>=newHighscorePosition;i--){
 				if(i==newHighscorePosition)
 				{
-					PlayerPrefs.SetString("highscore"+i+"name",aaa);
+					PlayerPrefs.SetString("highscore"+i+"name",currentName);
 
-					score[i].name=aaa;
+					score[i].name=currentName;
 
 
 
-					PlayerPrefs.SetFloat("highscore"+i+"wynik",aaa1);
+					PlayerPrefs.SetFloat("highscore"+i+"wynik",currentWynik);
 
-					score[i].wynik=aaa1;
+					score[i].wynik=currentWynik;
 				}
 				else
 				{

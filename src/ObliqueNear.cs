@@ -41,13 +41,13 @@ public class ObliqueNear : MonoBehaviour
 	{
 		Matrix4x4 projectionMatrix = camera.projectionMatrix;
 		Matrix4x4 worldToCameraMatrix = camera.worldToCameraMatrix;
-		Vector3 vector = worldToCameraMatrix.MultiplyPoint(this.plane.position);
+		Vector3 planePosition = worldToCameraMatrix.MultiplyPoint(this.plane.position);
 		// The normal is the plane object's down direction in camera space, and w puts the plane
 		// through plane.position.
 		Vector3 normal = worldToCameraMatrix.MultiplyVector(this.plane.TransformDirection(-Vector3.up));
 		normal.Normalize();
-		Vector4 plane = normal;
-		plane.w = -Vector3.Dot(normal, vector);
-		camera.projectionMatrix = CalculateObliqueMatrix(projectionMatrix, plane);
+		Vector4 clipPlane = normal;
+		clipPlane.w = -Vector3.Dot(normal, planePosition);
+		camera.projectionMatrix = CalculateObliqueMatrix(projectionMatrix, clipPlane);
 	}
 }
