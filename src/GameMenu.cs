@@ -149,7 +149,6 @@ public class GameMenu : MonoBehaviour {
 	public virtual IEnumerator odlicz()
 	{
 		wyswietl(true);
-		GameObject ball = GameObject.Find("ball");
 
 		
 		t = false;
@@ -169,7 +168,6 @@ public class GameMenu : MonoBehaviour {
 		// restored to what sleepingBall recorded.
 		ball.rigidbody.isKinematic = false;
 		ball.rigidbody.velocity = vel;
-		ball.rigidbody.isKinematic = sleepBall;
 		
 		if (sleepBall == true)
 			ball.rigidbody.isKinematic = true;

@@ -103,7 +103,7 @@ public class HighScore : MonoBehaviour {
 			(  (DisplayHighscore) rezultat.GetComponent(typeof(DisplayHighscore) )  ).enabled =true ;
 			
 			
-			(( (DisplayHighscore) rezultat.GetComponent(typeof(DisplayHighscore) ))as DisplayHighscore ).Sync();
+			(  (DisplayHighscore) rezultat.GetComponent(typeof(DisplayHighscore) )  ).Sync();
 
 			( (DisplayHighscore) rezultat.GetComponent(typeof(DisplayHighscore) )  ).newHighscore();
 

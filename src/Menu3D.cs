@@ -24,7 +24,6 @@ public class Menu3D : MonoBehaviour {
 			
 				if (Physics.Raycast (raycast, out hit, Mathf.Infinity))
 				{
-					Transform thisTransform = hit.transform as Transform;
 
 			
 				// "novice" is handled twice: here it shows the gameplay objects, and further down

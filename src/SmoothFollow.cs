@@ -62,8 +62,7 @@ public class SmoothFollow : MonoBehaviour
 		// The integer range excludes 70, so the reach is a fresh 0.40 to 0.69 every physics step;
 		// vertical reach is ten times that.
 		var  value = Random.Range (40, 70);
-		var f= float.Parse (value.ToString ());
-        float new_value = f/100;
+        float new_value = value/100f;
         
       	if(xAbs<new_value && yAbs<new_value*10)
 	  	{
