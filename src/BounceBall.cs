@@ -310,7 +310,7 @@ public class BounceBall : MonoBehaviour
 		if(kulek==1)
 			thisTransform.position =new Vector3(positionX,positionY,positionZ);
 		else
-			thisTransform.position =new Vector3(-2,3,-3);
+			thisTransform.position =new Vector3(-2,3,positionZ);
 		collider.isTrigger=false;
 		cien_bala.renderer.enabled=true;
 		rigid.isKinematic = true;

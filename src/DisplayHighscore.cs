@@ -6,7 +6,7 @@ using UnityEngine;
 public class DisplayHighscore : MonoBehaviour
 {
 	/// <summary>
-	/// Ten slots to match the loops in Sync and OnGUI. Slot i is stored under the keys
+	/// Ten slots, one for each of the numberHighscore rows. Slot i is stored under the keys
 	/// "highscore"+i+"name" and "highscore"+i+"wynik".
 	/// </summary>
 	public  Highscore[]  score= new Highscore[10]; //syncDataToPlayerPrefs
@@ -64,7 +64,7 @@ public class DisplayHighscore : MonoBehaviour
 	/// </summary>
 	public virtual void  Sync ()
 	{
-		for(int i=0;i<10;i++){
+		for(int i=0;i<numberHighscore;i++){
 
 
 			if (PlayerPrefs.HasKey("highscore"+i+"name"))
@@ -83,7 +83,7 @@ public class DisplayHighscore : MonoBehaviour
 		// Runs every frame, so the table picks up preference changes made elsewhere without a
 		// reload.
 		Sync();
-		for(int i=0;i<10;i++){ 
+		for(int i=0;i<numberHighscore;i++){ 
 			// Rows are spaced a tenth of the screen height apart. For an 800 px high screen, row i
 			// has top 400-50-200+80*i = 150+80*i.
 			GUI.Box(new Rect(przesuniecieX-szer/2-przesuniecieX/4,przesuniecieY-wysokosc/2-(przesuniecieY/2)+(roznica*i),szer,wysokosc), score[i].name, textStyle);
