@@ -50,7 +50,7 @@ public class Game
 	protected static string Shown(string name) { return Find(name).guiTexture.texture.name; }
 }
 
-public class Jobs : Game
+public class Features : Game
 {
 	[Theory]
 	[InlineData("newGame", 7)]
