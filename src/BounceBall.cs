@@ -6,7 +6,7 @@ using System.Collections.Generic;
 [System.Serializable]
 public class BounceBall : MonoBehaviour
 {
-	//pozycja pocz¹tkowa pi³ki
+	//pozycja początkowa piłki
 	float positionX=2f;
 	float positionY=3.3f;
 	float positionZ=-3f;
@@ -41,7 +41,7 @@ public class BounceBall : MonoBehaviour
 
 
 	bool runStoper;
-	//wynik- (czas, iloœæ trafdieñ- im szybciej tym lepiej, przegrany- 0p.)
+	//wynik- (czas, ilość trafdień- im szybciej tym lepiej, przegrany- 0p.)
 	public float wynik= 600;
 	int score;
 
@@ -55,9 +55,9 @@ public class BounceBall : MonoBehaviour
 
 	GameObject PressButton;//przycisk next level
 
-	GameObject Riceball;//pi³ka oponenta do badania czy siê porusza
+	GameObject Riceball;//piłka oponenta do badania czy się porusza
 
-//napisy kto wygra³ przegra³
+//napisy kto wygrał przegrał
 	GameObject YouLose;
 	GameObject YouWin;
 
@@ -110,7 +110,7 @@ public class BounceBall : MonoBehaviour
 		// Caps the ball speed at speedLimit, keeping its direction.
 		if(!rigid.isKinematic)
 			if(rigid.velocity.magnitude >= speedLimit)
-			/*Zwraca wielkoœc wektora, czyli ca³¹ d³ugoœc wektora*/
+			/*Zwraca wielkośc wektora, czyli całą długośc wektora*/
 			rigid.velocity = rigid.velocity.normalized * speedLimit;
 		else
 			rigid.drag = 0;
@@ -125,7 +125,7 @@ public class BounceBall : MonoBehaviour
 			a1.Play();
 			if(rigid.isKinematic==true)
 				rigid.isKinematic=false;
-			//samo odbicie si³¹ w 2 roznych osiach
+			//samo odbicie siłą w 2 roznych osiach
 			if(Riceball.GetComponent<NewMove>().check()){
 				rigid.velocity = new Vector3(rigid.velocity.x * boost, rigid.velocity.y * boost, 0);}
 			// Contacts within 0.1 s of the previous one on the same paddle count as a single hit.
@@ -148,7 +148,7 @@ public class BounceBall : MonoBehaviour
 				
 			}
 			czas = Time.timeSinceLevelLoad; 
-		}//odstep czasu przez co kulka nie odbija siê jak szalona
+		}//odstep czasu przez co kulka nie odbija się jak szalona
 		
 		if(theCollision.gameObject.name == "Riceball 1"){
 
@@ -171,7 +171,7 @@ public class BounceBall : MonoBehaviour
 				
 			}
 			czas2 = Time.timeSinceLevelLoad; 
-		}//odstep czasu przez co kulka nie odbija siê
+		}//odstep czasu przez co kulka nie odbija się
 		
 		if(theCollision.gameObject.name == "BoiskoEnemy"){//collision w trigger boiska oznacza zdobycie punków dla @player1(gracz)
 			//podzwonek
