@@ -6,7 +6,7 @@ public class loading : MonoBehaviour {
 // Use this for initialization
 public void Start () {
 // The integer maximum is excluded, so this loads scene 1 or 2 only.
-AsyncOperation async = Application.LoadLevelAsync (Random.Range(1, 3));
+Application.LoadLevelAsync (Random.Range(1, 3));
 }
 	
 	// Update is called once per frame
